@@ -17,6 +17,7 @@ namespace KanbanXtreme.UI.Builder
             // Pick exactly one entry point per process: the main build and the viewer build each
             // register a different IMainForm.
             TypeRepository.Register<ModuleBase.Interfaces.IMainForm>(typeof(KanbanMainForm));
+            TypeRepository.Register<Common.Helper.SoftwareCheckup>(typeof(Helper.KanbanSoftwareCheckup));
             Common();
         }
 

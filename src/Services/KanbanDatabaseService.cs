@@ -5,7 +5,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.XtraSplashScreen;
 using QuabeRa.Core.Configuration;
-using QuabeRa.Core.Forms;
 using QuabeRa.Data.Helper;
 using QuabeRa.Diagram.Core.BusinessObjects;
 using QuabeRa.Diagram.Documents.BusinessObjects;

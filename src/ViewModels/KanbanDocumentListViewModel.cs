@@ -2,7 +2,6 @@ using QuabeRa.Core.Interfaces;
 using QuabeRa.Diagram.Documents.Enums;
 using QuabeRa.Diagram.Documents.Controls;
 using QuabeRa.Xtreme.Common.ViewModels;
-using QuabeRa.Utils.Extensions;
 using QuabeRa.Utils.Events;
 using QuabeRa.ModuleBase.Interfaces;
 using System.Windows.Forms;

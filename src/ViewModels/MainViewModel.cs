@@ -4,7 +4,6 @@ using QuabeRa.Core.Interfaces;
 using QuabeRa.Data;
 using QuabeRa.Kanban.BusinessObjects;
 using QuabeRa.ModuleBase.Interfaces;
-using QuabeRa.ModuleBase.Methods;
 using QuabeRa.ModuleBase.ViewModels;
 using QuabeRa.Xtreme.Common.ViewModels;
 

@@ -31,7 +31,7 @@ namespace QuabeRa.Kanban.Services
 
         void ViewModel_CardSelectionChanged(object sender, EventArgs e)
         {
-            webpageControl.Url = card.Url;
+            webpageControl.Url = card?.Url;
         }
 
         void WebpageControl_AddressChangedEvent(object sender, EventArgs e)
@@ -41,6 +41,8 @@ namespace QuabeRa.Kanban.Services
             if (card != null && card.Url != webpageControl.Url)
             {
                 card.Url = webpageControl.Url;
+                card.Save();
+                card.Session.CommitChanges();
             }
         }
 

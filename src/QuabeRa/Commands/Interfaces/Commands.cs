@@ -1,0 +1,10 @@
+namespace QuabeRa.Commands.Interfaces;
+
+public interface IUpdateUI
+{
+}
+
+public interface IResearch
+{
+    void ShowResearch();
+}

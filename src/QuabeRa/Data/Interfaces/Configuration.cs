@@ -1,0 +1,10 @@
+namespace QuabeRa.Data.Interfaces;
+
+public interface ISoftwareConfiguration
+{
+    string Profile { get; }
+}
+
+public interface IVersionConfiguration
+{
+}

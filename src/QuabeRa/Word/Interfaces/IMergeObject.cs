@@ -1,0 +1,8 @@
+namespace QuabeRa.Word.Interfaces;
+
+public interface IMergeObject
+{
+    string Name { get; }
+
+    string Content { get; }
+}

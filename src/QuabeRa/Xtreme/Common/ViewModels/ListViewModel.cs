@@ -1,0 +1,21 @@
+using System.Collections;
+using DevExpress.Mvvm;
+using DevExpress.Xpo;
+using QuabeRa.Data;
+using QuabeRa.ModuleBase.Interfaces;
+using QuabeRa.ModuleBase.ViewModels;
+
+namespace QuabeRa.Xtreme.Common.ViewModels;
+
+public abstract class ListViewModel<T> : IModuleListViewModel, ISupportParentViewModel where T : XPObject
+{
+    public object ParentViewModel { get; set; }
+
+    public IList Items => new XPCollection<T>(DefaultConnectionManager.Instance.GetSession());
+
+    public void Select(object item) => ((MainViewModelBase)ParentViewModel).ShowMainObject(((T)item).Oid.ToString());
+
+    public abstract void SaveAs();
+
+    public abstract void Print();
+}
