@@ -39,7 +39,7 @@ public class JobTests : IDisposable
     public JobTests()
     {
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-        // Nothing listens there: the licensing server refuses every copy.
+        // Nothing listens there: the licensing server refuses.
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
     }
 
@@ -93,7 +93,7 @@ public class JobTests : IDisposable
         {
             var document = new ModuleDocumentObject(s) { Name = name, Content = name };
             document.Save();
-            new KanbanCardDocumentItem(s) { CardId = 2, DocumentId = document.Oid + "", Name = name, ContentType = (ContentTypeEnum)(name == "pdf" ? 1 : 0) }.Save();
+            new KanbanCardDocumentItem(s) { CardId = 2, DocumentId = document.Oid + "", Name = name, ContentType = name == "pdf" ? ContentTypeEnum.Pdf : 0 }.Save();
         }
         new MainKanbanBoard(s) { Name = "Empty" }.Save();
     }
@@ -201,6 +201,7 @@ public class JobTests : IDisposable
         Assert.Equal("b", Stored<KanbanCard>()[0].Url);
         ChooseBoard(1);
         Enter(Board.WebpageControl, "c");
+        Assert.Equal("b", Stored<KanbanCard>()[0].Url);
     }
 
     [Fact]
@@ -278,6 +279,13 @@ public class JobTests : IDisposable
         Answer(d => Answer(null), "b");
         Choose("&Help", "&Register...");
         Assert.Equal((1, "a", 0), Stored<SystemObject>().Select(o => (o.Attempts, o.Email, o.TrialPeriod)).Single());
+    }
+
+    [Fact]
+    public void TrialNeverGrows()
+    {
+        Start(s => new SystemObject(s) { TrialPeriod = 5, LastDate = DateTime.Today.AddDays(9) }.Save());
+        Assert.Equal((5, DateTime.Today), Stored<SystemObject>().Select(o => (o.TrialPeriod, o.LastDate)).Single());
     }
 
     [Fact]

@@ -41,6 +41,6 @@ public class SplashScreenFormBase : Form
     {
         FormBorderStyle = FormBorderStyle.None;
         StartPosition = FormStartPosition.CenterScreen;
-        Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
+        Controls.Add(new Label { Dock = DockStyle.Fill });
     }
 }

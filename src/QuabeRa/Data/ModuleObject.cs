@@ -3,7 +3,7 @@ using QuabeRa.Core.Interfaces;
 
 namespace QuabeRa.Data;
 
-/// <summary>What business objects share; Content is a document's text or a board's categories.</summary>
+/// <summary>Content: a document's text, or a board's categories one per line.</summary>
 public class ModuleObject : XPObject, IModuleViewModelObject
 {
     public ModuleObject(Session session) : base(session) { }

@@ -26,7 +26,6 @@ public abstract class SoftwareCheckup
             {
             }
         }
-        // The whole days since LastDate come off the trial.
         system.TrialPeriod = Math.Max(0, system.TrialPeriod - Math.Max(0, (DateTime.Today - system.LastDate.Date).Days));
         system.LastDate = DateTime.Today;
         Save(system);

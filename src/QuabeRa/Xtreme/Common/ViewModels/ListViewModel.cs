@@ -7,13 +7,13 @@ using QuabeRa.ModuleBase.ViewModels;
 
 namespace QuabeRa.Xtreme.Common.ViewModels;
 
-public abstract class ListViewModel<T> : IModuleListViewModel, ISupportParentViewModel where T : XPObject
+public abstract class ListViewModel<T> : IModuleListViewModel, ISupportParentViewModel
 {
     public object ParentViewModel { get; set; }
 
     public IList Items => new XPCollection<T>(DefaultConnectionManager.Instance.GetSession());
 
-    public void Select(object item) => ((MainViewModelBase)ParentViewModel).ShowMainObject(((T)item).Oid.ToString());
+    public void Select(object item) => ((MainViewModelBase)ParentViewModel).ShowMainObject(((XPObject)item).Oid.ToString());
 
     public abstract void SaveAs();
 
