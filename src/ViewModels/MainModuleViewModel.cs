@@ -90,9 +90,11 @@ namespace KanbanXtreme.UI.ViewModels
             // used only on an empty board.
             if (HasCards)
             {
-                NameEditDialog dialog = new NameEditDialog();
-                dialog.Entity = MainProject;
-                ShowDialog(dialog);
+                using (NameEditDialog dialog = new NameEditDialog())
+                {
+                    dialog.Entity = MainProject;
+                    ShowDialog(dialog);
+                }
             }
             else
             {
