@@ -31,12 +31,12 @@ using Xunit;
 
 namespace KanbanXtreme.Tests;
 
-public class JobTests : IDisposable
+public class KanbanXtremeTests : IDisposable
 {
     readonly string data = Path.GetTempPath() + Guid.NewGuid();
     MainForm form;
 
-    public JobTests()
+    public KanbanXtremeTests()
     {
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
         // Nothing listens there: the licensing server refuses.
