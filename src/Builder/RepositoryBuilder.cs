@@ -36,7 +36,6 @@ namespace KanbanXtreme.UI.Builder
             TypeRepository.Register<ModuleBase.Interfaces.IMainObject>(typeof(Kanban.BusinessObjects.MainKanbanBoard));
             TypeRepository.Register<ModuleBase.Interfaces.IDefaultModuleViewModel>(typeof(KanbanUI.ViewModels.MainModuleViewModel));
             TypeRepository.Register<ModuleBase.Interfaces.IDefaultModule>(typeof(KanbanUI.Modules.KanbanXtremeModule));
-            TypeRepository.Register<ModuleBase.Interfaces.IMainObject>(typeof(Kanban.BusinessObjects.MainKanbanBoard));
             TypeRepository.Register<ModuleBase.Interfaces.IModuleList>(typeof(KanbanListModule));
             TypeRepository.Register<ModuleBase.Interfaces.IModuleListViewModel>(typeof(KanbanUI.ViewModels.KanbanListViewModel));
             TypeRepository.Register<Common.Interfaces.IDocumentListViewModel>(typeof(KanbanUI.ViewModels.KanbanDocumentListViewModel));
