@@ -39,9 +39,7 @@ namespace KanbanXtreme.UI.ViewModels
                 return;
 
             KanbanCardDocumentItem item = (KanbanCardDocumentItem)SelectedItem;
-            ContentTypeEnum contentType = item.ContentType;
-            string id = item.DocumentId;
-            EditDocument(contentType, id);
+            EditDocument(item.ContentType, item.DocumentId);
         }
 
         /// <summary>
