@@ -39,7 +39,7 @@ namespace KanbanXtreme.UI.ViewModels
 
         #endregion
 
-        #region Contruction
+        #region Constructor
 
         public MainModuleViewModel()
         {
